@@ -31,7 +31,7 @@
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
                 <table>
-                    <tr><td><asp:Label ID="Label6" runat="server" /></td><td><asp:TextBox ID="txtNote" runat="server" TextMode="MultiLine" Width="300" /></td></tr>
+                    <tr><td><asp:Label ID="Label6" runat="server" /></td><td><asp:TextBox ID="txtNote" runat="server" Width="300" /></td></tr>
                 </table>
                 <asp:Button ID="BntAdd" runat="server" OnClick="BntAdd_Click" style="display:none" />
                 <asp:Button ID="bntUpdate" runat="server" OnClick="bntUpdate_Click" />
