@@ -47,7 +47,9 @@ case "${1:-}" in
     start) start ;;
     stop) stop ;;
     test)
-        command -v fastcgi-mono-server4 nginx mariadb curl > /dev/null || install
+        for tool in fastcgi-mono-server4 mcs nginx mariadbd curl; do
+            command -v "$tool" > /dev/null || { install; break; }
+        done
         start
         dotnet test tests ;;
     *) echo "usage: $0 install|start|stop|test" >&2; exit 2 ;;
