@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -35,6 +36,8 @@ public class MaterialByShopDetailTests
         Assert.Contains("<td>1</td><td>M001</td><td>ของสด</td><td>เนื้อสัตว์</td><td>หมูสับ</td>", site.Html);
         Assert.Contains("<td>3</td><td>D001</td><td>เครื่องดื่ม</td><td>น้ำอัดลม</td><td>โคล่า</td>", site.Html);
         Assert.Contains("ShowProduct();ShowBntUpdate();", site.Html);
+        // Next, Edit and Delete post the whole page, so that the alert written out in script runs.
+        Assert.Contains("['BntAdd','bntUpdate','bntDeleteProduct']", site.Html);
     }
 
     [Fact]
@@ -42,7 +45,7 @@ public class MaterialByShopDetailTests
     {
         var site = new Site();
         await site.Open("KeyID=1");
-        Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(site.Html,
+        Assert.Equal(2, Regex.Matches(site.Html,
             "<tr onmouseover=\"currentcolor=this.style.backgroundColor;[^\"]*\" onmouseout=\"this.style.backgroundColor=currentcolor\">").Count);
     }
 
