@@ -495,7 +495,8 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
     public bool ckDataFrom()
     {
         // Returns false on the first failing check and leaves its alert text in script; the name
-        // is checked before the document type.
+        // is checked before the document type, which only add mode chooses: an existing group
+        // keeps its type, and one without materials has none to show.
         bool ck = false;
         int lang = System.Convert.ToInt32(Session["LangID"]);
         //Check Ipnut txtName
@@ -512,7 +513,7 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
             return ck;
         }
 
-        if (DdlDescDocumentType.SelectedValue == "-1")
+        if (Request.QueryString["Add"] != null && DdlDescDocumentType.SelectedValue == "-1")
         {
             if (lang == 2)
             {

@@ -115,10 +115,17 @@ public class MaterialByShopDetailTests
             Drop(910);
             await site.Click("bntUpdate");
             Assert.Contains("alert('ไม่สามารถทำการบันทึกได้ กรุณาลองใหม่');", site.Html);
+
+            // A list whose materials were all deleted has no document type to show; its name still saves.
+            MakeList(911, 17);
+            await site.Open("KeyID=911");
+            await site.Click("bntUpdate", ("txtName", "ไม่มีวัตถุดิบ"));
+            Assert.Contains("alert('ทำการบันทึก ปรับปรุงเรียบร้อย');", site.Html);
         }
         finally
         {
             Drop(910);
+            Drop(911);
         }
     }
 
