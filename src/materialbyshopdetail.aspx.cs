@@ -333,7 +333,7 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
         {
             string strSql;
             strSql = "update materialdocumenttypeselectsettinggroup set ";
-            strSql += "SettingGroupName = '" + MySqlHelper.EscapeString(txtName.Text.ToString()) + "'\r\n";
+            strSql += "SettingGroupName = '" + MySqlHelper.EscapeString(txtName.Text) + "'\r\n";
             strSql += ",SettingGroupNote = '" + MySqlHelper.EscapeString(txtNote.Text) + "'\r\n";
             // Only name and note change; the document type of an existing group is not updated.
             strSql += "where SettingGroupID ='" + MySqlHelper.EscapeString(Request.QueryString["KeyID"].ToString()) + "'";
@@ -449,12 +449,12 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
             // it once materials are chosen, so no group exists until then.
             string sqlSave = "Insert into materialdocumenttypeselectsettinggroup (SettingGroupID, SettingGroupName,SettingGroupNote) value (";
             sqlSave += "'" + MySqlHelper.EscapeString(Request.QueryString["Add"].ToString()) + "',";
-            sqlSave += "'" + MySqlHelper.EscapeString(txtName.Text.ToString()) + "',";
-            sqlSave += "'" + MySqlHelper.EscapeString(txtNote.Text.ToString()) + "')";
+            sqlSave += "'" + MySqlHelper.EscapeString(txtName.Text) + "',";
+            sqlSave += "'" + MySqlHelper.EscapeString(txtNote.Text) + "')";
             Session["sql"] = sqlSave;
             // The key and document type go unescaped in the query string, so the target page must
             // read them from there.
-            Response.Redirect("MaterialByShopEdit.aspx?KeyID=" + Request.QueryString["Add"].ToString() + "&New=1&DocType=" + DdlDescDocumentType.SelectedValue.ToString());
+            Response.Redirect("MaterialByShopEdit.aspx?KeyID=" + Request.QueryString["Add"].ToString() + "&New=1&DocType=" + DdlDescDocumentType.SelectedValue);
         }
         else
         {
