@@ -131,8 +131,7 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
         strSql += " where t1.SettingGroupID = '" + MySqlHelper.EscapeString(KeyID) + "'";
         strSql += "group by t1.SettingGroupID ";
 
-        DataTable dt = objDB.List(strSql, objConn);
-        return dt;
+        return objDB.List(strSql, objConn);
     }
 
     private void getDdlDocumentType()
@@ -327,9 +326,8 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
 
     protected void bntUpdate_Click(object sender, EventArgs e)
     {
-        bool ckDFrom = ckDataFrom();
         int lang = System.Convert.ToInt32(Session["LangID"]);
-        if (ckDFrom)
+        if (ckDataFrom())
         {
             string strSql;
             strSql = "update materialdocumenttypeselectsettinggroup set ";
@@ -442,8 +440,7 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
 
     protected void BntAdd_Click(object sender, EventArgs e)
     {
-        bool ckDFrom = ckDataFrom();
-        if (ckDFrom)
+        if (ckDataFrom())
         {
             // Not run here: the insert is kept in the session and the edit page is expected to run
             // it once materials are chosen, so no group exists until then.
@@ -497,7 +494,6 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
         // Returns false on the first failing check and leaves its alert text in script; the name
         // is checked before the document type, which only add mode chooses: an existing group
         // keeps its type, and one without materials has none to show.
-        bool ck = false;
         int lang = System.Convert.ToInt32(Session["LangID"]);
         //Check Ipnut txtName
         if (txtName.Text == "")
@@ -510,7 +506,7 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
             {
                 script = "alert('Insert material list name.');";
             }
-            return ck;
+            return false;
         }
 
         if (Request.QueryString["Add"] != null && DdlDescDocumentType.SelectedValue == "-1")
@@ -523,7 +519,7 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
             {
                 script = "alert('Please select document type.');";
             }
-            return ck;
+            return false;
         }
 
         return true;
