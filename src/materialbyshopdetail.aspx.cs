@@ -90,7 +90,7 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
             bntDeleteProduct.Text = "ลบรายการ";
             GvMaterial.EmptyDataText = "ไม่พบข้อมูลที่ทำการค้นหา";
             // Column indexes follow the grid's markup; column 0 holds the checkbox, and column 1
-            // is the ID read by checkedOrders.
+            // is the ID read by checkedMaterialIDs.
             GvMaterial.Columns[1].HeaderText = "รหัส";
             GvMaterial.Columns[2].HeaderText = "รหัส สินค้า";
             GvMaterial.Columns[3].HeaderText = "กลุ่ม สินค้า";
@@ -257,22 +257,22 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
 
     protected void bntDeleteProduct_Click(object sender, EventArgs e)
     {
-        ArrayList orders = checkedOrders(GvMaterial);
+        ArrayList materialIDs = checkedMaterialIDs(GvMaterial);
         string sql = "";
         int lang = System.Convert.ToInt32(Session["LangID"]);
-        if (orders.Count > 0)
+        if (materialIDs.Count > 0)
         {
-            for (int i = 0; i < orders.Count; i++)
+            for (int i = 0; i < materialIDs.Count; i++)
             {
                 // Builds one statement: the first ID opens the IN list and the rest add
                 // comma-separated escaped values; the closing parenthesis is added after the loop.
                 if (sql == "")
                 {
-                    sql = sql + " Delete from materialdocumenttypeselectsetting where SettingGroupID ='" + MySqlHelper.EscapeString(Request.QueryString["KeyID"].ToString()) + "' and MaterialID in ('" + MySqlHelper.EscapeString(orders[i].ToString()) + "'";
+                    sql = sql + " Delete from materialdocumenttypeselectsetting where SettingGroupID ='" + MySqlHelper.EscapeString(Request.QueryString["KeyID"].ToString()) + "' and MaterialID in ('" + MySqlHelper.EscapeString(materialIDs[i].ToString()) + "'";
                 }
                 else
                 {
-                    sql = sql + ",'" + MySqlHelper.EscapeString(orders[i].ToString()) + "'";
+                    sql = sql + ",'" + MySqlHelper.EscapeString(materialIDs[i].ToString()) + "'";
                 }
 
             }
@@ -386,9 +386,9 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
         }
     }
 
-    private ArrayList checkedOrders(GridView Gv)
+    private ArrayList checkedMaterialIDs(GridView Gv)
     {
-        ArrayList myOrderList = new ArrayList();
+        ArrayList materialIDList = new ArrayList();
         foreach (GridViewRow row in Gv.Rows)
         {
 
@@ -398,10 +398,10 @@ public partial class MaterialByShopDetail : System.Web.UI.Page
             {
                 // Takes the cell text as rendered, so it equals the stored MaterialID only if that
                 // column shows it without formatting or HTML encoding.
-                myOrderList.Add(row.Cells[1].Text);
+                materialIDList.Add(row.Cells[1].Text);
             }
         }
-        return myOrderList;
+        return materialIDList;
     }
 
     private void getGvMaterial(string keyID)
